@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class Admob_Banner_Load : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+		
+		
+	}
+}

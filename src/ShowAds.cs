@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ShowAds : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		
+		AdmobAd.Instance().ShowInterstitialAd();
+
+	}
+}
