@@ -304,4 +304,20 @@ if(!Controller . finished )
 Instantiate ( scoretable_restart );
 }
 }
+/// <summary>
+/// Sent by Fall_Detector. Runs once, like Crash: play stops and the restart table follows after 1 s.
+/// </summary>
+public IEnumerator Fall ()
+{
+if(Controller . canPlay )
+{
+fall = true;
+Controller.canPlay = false;
+audio.Stop ();
+audio.PlayOneShot ( audio_fall );
+yield return new WaitForSeconds (1 );
+if(!Controller . finished )
+Instantiate ( scoretable_restart );
+}
+}
 }
