@@ -43,6 +43,7 @@ public class RaceTests : GameTest
         Player_Handle.acceleration = 1;
         Engine.Frame(0.01f);
         Assert.Equal(80, handle.wheel_front.motorTorque);
+        Assert.Equal(100, Controller.Player_speed, 1.0);
         Assert.Equal(1, player.GetComponent<AudioSource>().pitch);
         player.SendMessage("Crash");
         Engine.Frame(0.01f);
@@ -202,6 +203,7 @@ public class RaceTests : GameTest
         Assert.Equal(20, driver.speed_max);
         Assert.Equal(-200, driver.wheel_front.motorTorque);
         Engine.Run(1.2f);
+        Assert.True(challenger.transform.position.z > 5);
         challenger.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 10);
         challenger.transform.position = new Vector3(3.5f, 1, 20);
         Engine.Frame(0.1f);

@@ -165,7 +165,7 @@ public static class PlayerPrefs
 
     public static void SetInt(string key, int value) => ints[key] = value;
     public static int GetInt(string key) => ints.TryGetValue(key, out var value) ? value : 0;
-    public static void DeleteAll() => ints.Clear();
+    internal static void DeleteAll() => ints.Clear();
 }
 
 public class WaitForSeconds

@@ -15,7 +15,6 @@ public class Material : Object
 
 public class AudioSource : Component
 {
-    public AudioClip clip;
     public float pitch = 1;
     public bool isPlaying;
     /// <summary>The clips given to PlayOneShot, kept for the host to read.</summary>

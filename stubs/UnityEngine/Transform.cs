@@ -10,7 +10,7 @@ public class Transform : Component
     internal Transform parentTransform;
     internal List<Transform> children = new List<Transform>();
     public Vector3 localPosition;
-    public Quaternion localRotation = new Quaternion(0, 0, 0, 1);
+    internal Quaternion localRotation = new Quaternion(0, 0, 0, 1);
     public Vector3 localScale = new Vector3(1, 1, 1);
 
     /// <summary>Setting it keeps the world position and rotation.</summary>
@@ -52,7 +52,7 @@ public class Transform : Component
         rotation = Quaternion.Euler(new Vector3(pitch, yaw, 0) * (180 / MathF.PI));
     }
 
-    public Vector3 TransformPoint(Vector3 p)
+    internal Vector3 TransformPoint(Vector3 p)
     {
         p = localPosition + localRotation * new Vector3(p.x * localScale.x, p.y * localScale.y, p.z * localScale.z);
         return parent == null ? p : parent.TransformPoint(p);
