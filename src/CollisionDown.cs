@@ -8,7 +8,7 @@ public class CollisionDown : MonoBehaviour {
 
 	// Use this for initialization
 	public IEnumerator Start () {
-		player = GameObject.Find("Player") as GameObject;
+		player = GameObject.Find("Player");
 		// Physics acts for one second before it becomes a trigger.
 		yield return new WaitForSeconds(1);
 		Destroy(GetComponent<Rigidbody>());

@@ -147,9 +147,9 @@ transform.position = lockedPosition;
 acceleration_show = acceleration;
 // Engine pitch follows acceleration: for example, 1.8 gives 1.5. Below 1.02 the pitch stays at 1.
 if(!( acceleration >= 1.02f ))
- ( ( AudioSource ) transform . GetComponent ( typeof ( AudioSource ) ) ) . pitch = 1;
+ audio . pitch = 1;
   else
- ( ( AudioSource ) transform . GetComponent ( typeof ( AudioSource ) ) ) . pitch = acceleration / 1.2f;
+ audio . pitch = acceleration / 1.2f;
 if(Controller . canPlay )if(!crashed)if(Controller . canPlay )
 {
 // Tilt shifts X by up to 15 units per second. The roll eases toward -90° per unit of tilt.

@@ -79,7 +79,6 @@ public class Component : Object
     public GUIText guiText => GetComponent<GUIText>();
     public Renderer renderer => GetComponent<Renderer>();
     public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
-    public Component GetComponent(Type type) => gameObject.components.FirstOrDefault(type.IsInstanceOfType);
     public void SendMessage(string methodName, SendMessageOptions options) => gameObject.SendMessage(methodName, options);
 }
 
