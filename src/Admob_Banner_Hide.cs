@@ -10,11 +10,10 @@ public class Admob_Banner_Hide : MonoBehaviour {
 		
 	
 	IEnumerator HideBanner () {
-		bool h = true;
 		while(true){
 			// Checks once per second rather than every frame.
 			yield return new WaitForSeconds(1);
-				if(Controller.canPlay == h){
+				if(Controller.canPlay){
 					
 				}
 	}

@@ -9,10 +9,9 @@ public class Controller_Score_New : MonoBehaviour {
 	
 	// Update is called once per frame
 	 void Update () {
-		 bool h = true;
 		 
 		// The text stops updating after a crash, so the last score stays on screen.
-		if(Controller.canPlay == h){
+		if(Controller.canPlay){
 		
 			if (!Controller.crashed)
 	    	guiText.text = Controller.score.ToString();
