@@ -71,16 +71,14 @@ public class Challenger : MonoBehaviour
         // Eases back 2 units per second instead of snapping to the edge.
         if (transform.position.x > right_limit)
         {
-            float newX = transform.position.x - 2 * Time.deltaTime;
             Vector3 position = transform.position;
-            position.x = newX;
+            position.x -= 2 * Time.deltaTime;
             transform.position = position;
         }
         if (transform.position.x < left_limit)
         {
-            float newX = transform.position.x + 2 * Time.deltaTime;
             Vector3 position = transform.position;
-            position.x = newX;
+            position.x += 2 * Time.deltaTime;
             transform.position = position;
         }
     }

@@ -15,19 +15,17 @@ public class Controller_HighSpeed_Holder : MonoBehaviour {
 		if (Controller.Player_speed > 40){
 			
 			if(transform.position.x < 0.5f){
-			float a = transform.position.x + 4*Time.deltaTime;
 			Vector3 pos = transform.position;
-			pos.x = a;
+			pos.x += 4*Time.deltaTime;
 			transform.position = pos;
 			}
 			// Clamps any overshoot from the last step back to exactly 0.5.
 			if(transform.position.x > 0.5f){
 				
 				
-				 float x = 0.5f;
-				 Vector3 pos02 = transform.position;
-			     pos02.x = x;
-			     transform.position = pos02;
+				 Vector3 pos = transform.position;
+			     pos.x = 0.5f;
+			     transform.position = pos;
 			}
 		}
 		
@@ -36,9 +34,8 @@ public class Controller_HighSpeed_Holder : MonoBehaviour {
 			
 			// Slides left until past -0.4, with no clamp, so it can stop slightly beyond.
 			if(transform.position.x > -0.4f){
-				float a = transform.position.x - 4*Time.deltaTime;
 				Vector3 pos = transform.position;
-				pos.x = a;
+				pos.x -= 4*Time.deltaTime;
 				transform.position = pos;
 			}
 		}

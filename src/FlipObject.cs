@@ -6,12 +6,11 @@ public class FlipObject : MonoBehaviour {
 		// Range(1,3) yields 1 or 2, giving a half chance to mirror.
 		if(Random.Range(1,3)==1){
 			
-			int flip_x = -1;
-			Vector3 pos = transform.localScale;
+			Vector3 scale = transform.localScale;
 			// Sets the x scale to exactly -1 rather than negating it, so any other x scale is
 			// lost.
-			pos.x = flip_x;
-			transform.localScale = pos;
+			scale.x = -1;
+			transform.localScale = scale;
 		}
 	}
 }

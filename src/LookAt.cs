@@ -17,23 +17,19 @@ target = GameObject.Find("Target_Y").transform;
 }
 public void Update ()
 {
-float rightX;
 Vector3 rightPosition;
-float leftX;
 Vector3 leftPosition;
 // The 0.01 dead band stops the object from jittering back and forth across the target.
 if(!(transform.position.x >= target.transform.position.x - 0.01f))
 {
-rightX = transform . position . x + 4 * Time . deltaTime;
 rightPosition = transform . position;
-rightPosition.x = rightX;
+rightPosition.x += 4 * Time . deltaTime;
 transform.position = rightPosition;
 }
 if(!(transform.position.x <= target.transform.position.x + 0.01f))
 {
-leftX = transform . position . x - 4 * Time . deltaTime;
 leftPosition = transform . position;
-leftPosition.x = leftX;
+leftPosition.x -= 4 * Time . deltaTime;
 transform.position = leftPosition;
 }
 }

@@ -128,20 +128,15 @@ wheel_front.brakeTorque = 200;
 wheel_rear.brakeTorque = 200;
 }
 float tiltAngle;
-float lockedZ;
 Vector3 lockedPosition;
-float steeredX;
 Vector3 steeredPosition;
-float clampedRightX;
 Vector3 rightPosition;
-float clampedLeftX;
 Vector3 leftPosition;
 // After a crash the body is held at the Z where it crashed.
 if(Controller . crashed )
 {
-lockedZ = crash_z;
 lockedPosition = transform.position;
-lockedPosition.z = lockedZ;
+lockedPosition.z = crash_z;
 transform.position = lockedPosition;
 }
 acceleration_show = acceleration;
@@ -153,9 +148,8 @@ if(!( acceleration >= 1.02f ))
 if(Controller . canPlay )if(!crashed)if(Controller . canPlay )
 {
 // Tilt shifts X by up to 15 units per second. The roll eases toward -90° per unit of tilt.
-steeredX = transform . position . x + Input . acceleration . x * Time . deltaTime * 15;
 steeredPosition = transform . position;
-steeredPosition.x = steeredX;
+steeredPosition.x += Input . acceleration . x * Time . deltaTime * 15;
 transform.position = steeredPosition;
 tiltAngle = -Input . acceleration . x * 90f;
 zRot = Mathf . Lerp ( zRot , tiltAngle , Time . deltaTime * 5f );
@@ -182,16 +176,14 @@ acceleration -= ( 1 * Time . deltaTime );
 // Moving past a side limit snaps the rider 0.1 back inside it.
 if(!( transform . position . x < side_limit_right ))
 {
-clampedRightX = side_limit_right - 0.1f;
 rightPosition = transform.position;
-rightPosition.x = clampedRightX;
+rightPosition.x = side_limit_right - 0.1f;
 transform.position = rightPosition;
 }
 if(!( transform . position . x > side_limit_left ))
 {
-clampedLeftX = side_limit_left + 0.1f;
 leftPosition = transform.position;
-leftPosition.x = clampedLeftX;
+leftPosition.x = side_limit_left + 0.1f;
 transform.position = leftPosition;
 }
 }

@@ -13,13 +13,11 @@ public void Update ()
 {
 if(Controller . crashed )
 {
-float newZ;
 Vector3 position;
 if(!(transform . localPosition . z >= 10))
 {
-newZ = transform . position . z + 8 * Time . deltaTime;
 position = transform . position;
-position.z = newZ;
+position.z += 8 * Time . deltaTime;
 transform.position = position;
 }
 }
