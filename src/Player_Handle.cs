@@ -145,7 +145,7 @@ if(!( acceleration >= 1.02f ))
  audio . pitch = 1;
   else
  audio . pitch = acceleration / 1.2f;
-if(Controller . canPlay )if(!crashed)if(Controller . canPlay )
+if(Controller . canPlay )if(!crashed)
 {
 // Tilt shifts X by up to 15 units per second. The roll eases toward -90° per unit of tilt.
 steeredPosition = transform . position;
