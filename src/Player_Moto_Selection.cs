@@ -11,9 +11,8 @@ public Player_Moto_Selection ()
 }
 public void Start ()
 {
-Transform holder = null;
-holder = GameObject . Find ( "Player_Object_Holder" ) . transform;
-transform . parent = holder . transform;
+Transform holder = GameObject . Find ( "Player_Object_Holder" ) . transform;
+transform . parent = holder;
 // The old object must be found and destroyed before the rename, or Find could return this object.
 Destroy ( GameObject.Find("Player_Object_Selection") );
 transform.name = "Player_Object_Selection";
