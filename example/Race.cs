@@ -59,7 +59,7 @@ public static class Race
         handle.effect_crash = Make("Effect_Crash", true);
         Placeholders(handle);
         var riders = new GameObject[10];
-        for (int i = 0; i < 10; i++)
+        for (int i = 0; i < riders.Length; i++)
         {
             riders[i] = Make("Rider_" + (i + 1), true);
             riders[i].AddComponent<Animation>();
@@ -70,7 +70,7 @@ public static class Race
         Make("Player_Emitter", false, player, 1.6f, 1).AddComponent<Player_Emitter>().player = riders;
         Make("Player_Shadow", false, player, 1.6f, 0.01f).AddComponent<PlayerShadow>();
         var challengers = new GameObject[12];
-        for (int i = 0; i < 12; i++)
+        for (int i = 0; i < challengers.Length; i++)
         {
             challengers[i] = Make("Challenger_" + (i + 1), true, null, 0, 1);
             Vehicle(challengers[i], true, out var challengerFront, out var challengerRear);
